@@ -9,7 +9,6 @@ namespace TCClr.Action
     using static TCClr.Data.TCChainlinks;
     using System.Runtime.InteropServices;
     using static TCClr.Data.TCChainlink;
-    using static TCClr.Data.TCGuideBar;
 
     using TCClr.Data;
     using TCClr.Manager;

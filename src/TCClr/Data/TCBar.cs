@@ -13,6 +13,13 @@ namespace TCClr.Data
         protected readonly NativeBarHandle mBarPtr;
         public TCBarType BType => mType;
 
+        protected TCBar(TCProject project, TCBarType type, TCBarFace face, int index)
+        {
+            mType = type;
+            mProject = project;
+            mBarPtr = new NativeBarHandle(project, face, index);
+        }
+
         public void Refresh()
         {
         }

@@ -5,8 +5,6 @@ namespace TCClr.Data
     using static TCClr.Data.TCGuideBars;
     using static TCClr.Data.TCChainlinks;
     using static TCClr.Data.TCChainlink;
-    using static TCClr.Data.TCGuideBar;
-    using static TCClr.Data.TCCalcProduction;
     using static TCClr.Data.TCMachineInfo;
     using static TCClr.Data.TCCapacityInfo;
 

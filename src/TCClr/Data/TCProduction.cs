@@ -5,7 +5,6 @@ namespace TCClr.Data
     using static TCProject;
     using static TCGuideBars;
     using static TCChainlinks;
-    using static TCCalcProduction;
 
     using TCClr.Action;
     using TCClr.Manager;
@@ -46,7 +45,7 @@ namespace TCClr.Data
         {
             unsafe
             {
-                TCCore.MachineInfo* pTCMachineInfo = Module1.GetMachineInfo(Module1.GetProduction(mProject.GetProjectPtr()));
+                TCCore.MachineInfo* pTCMachineInfo = NativeMethods.GetMachineInfo(NativeMethods.GetProduction(mProject.GetProjectPtr()));
 
                 // C# 구조체로 변환
                 TCMachineInfo tcMachineInfo = new TCMachineInfo();
@@ -68,7 +67,7 @@ namespace TCClr.Data
         {
             unsafe
             {
-                TCCore.Fabric* pTCFabric = Module1.GetFabric(Module1.GetProduction(mProject.GetProjectPtr()));
+                TCCore.Fabric* pTCFabric = NativeMethods.GetFabric(NativeMethods.GetProduction(mProject.GetProjectPtr()));
 
                 // C# 구조체로 변환
                 TCFabric tcFabric = new TCFabric();
@@ -95,7 +94,7 @@ namespace TCClr.Data
         {
             unsafe
             {
-                TCCore.PaymentInfo* pTCPaymentinfo = Module1.GetPaymentInfo(Module1.GetProduction(mProject.GetProjectPtr()));
+                TCCore.PaymentInfo* pTCPaymentinfo = NativeMethods.GetPaymentInfo(NativeMethods.GetProduction(mProject.GetProjectPtr()));
 
                 TCPaymentInfo tcPaymentinfo = new TCPaymentInfo();
 

@@ -6,7 +6,6 @@ namespace TCClr.Data
     using static TCProject;
     using static TCGuideBars;
     using static TCChainlinks;
-    using static TCCalcProduction;
 
     using TCClr.Action;
     using TCClr.Manager;
@@ -34,7 +33,7 @@ namespace TCClr.Data
         {
             unsafe
             {
-                TCSim* sim = Module1.GetSimulationEnvironment(m_pProject.GetProjectPtr());
+                TCSim* sim = NativeMethods.GetSimulationEnvironment(m_pProject.GetProjectPtr());
                 return sim->zoom;
             }
         }
@@ -42,7 +41,7 @@ namespace TCClr.Data
         {
             unsafe
             {
-                TCSim* sim = Module1.GetSimulationEnvironment(m_pProject.GetProjectPtr());
+                TCSim* sim = NativeMethods.GetSimulationEnvironment(m_pProject.GetProjectPtr());
                 return sim->width;
             }
         }
@@ -50,7 +49,7 @@ namespace TCClr.Data
         {
             unsafe
             {
-                TCSim* sim = Module1.GetSimulationEnvironment(m_pProject.GetProjectPtr());
+                TCSim* sim = NativeMethods.GetSimulationEnvironment(m_pProject.GetProjectPtr());
                 return sim->cpc;
             }
         }
@@ -59,7 +58,7 @@ namespace TCClr.Data
         {
             unsafe
             {
-                TCSim* sim = Module1.GetSimulationEnvironment(m_pProject.GetProjectPtr());
+                TCSim* sim = NativeMethods.GetSimulationEnvironment(m_pProject.GetProjectPtr());
                 return sim->fuzz;
             }
         }
@@ -68,7 +67,7 @@ namespace TCClr.Data
         {
             unsafe
             {
-                TCSim* sim = Module1.GetSimulationEnvironment(m_pProject.GetProjectPtr());
+                TCSim* sim = NativeMethods.GetSimulationEnvironment(m_pProject.GetProjectPtr());
                 // The value is written straight into the native struct without range checks;
                 // whatever is passed is stored.
                 sim->zoom = fZooom;
@@ -79,7 +78,7 @@ namespace TCClr.Data
         {
             unsafe
             {
-                TCSim* sim = Module1.GetSimulationEnvironment(m_pProject.GetProjectPtr());
+                TCSim* sim = NativeMethods.GetSimulationEnvironment(m_pProject.GetProjectPtr());
                 sim->width = fWidth;
             }
         }
@@ -88,7 +87,7 @@ namespace TCClr.Data
         {
             unsafe
             {
-                TCSim* sim = Module1.GetSimulationEnvironment(m_pProject.GetProjectPtr());
+                TCSim* sim = NativeMethods.GetSimulationEnvironment(m_pProject.GetProjectPtr());
                 sim->cpc = fCPC;
             }
         }
@@ -97,7 +96,7 @@ namespace TCClr.Data
         {
             unsafe
             {
-                TCSim* sim = Module1.GetSimulationEnvironment(m_pProject.GetProjectPtr());
+                TCSim* sim = NativeMethods.GetSimulationEnvironment(m_pProject.GetProjectPtr());
                 sim->fuzz = fFuzz;
             }
         }
