@@ -142,8 +142,7 @@ namespace TCClr.Action
             return ev;
         }
         /// <summary>
-        /// ThreadInfo stays null here. DoAction still runs the yarn check on ThreadInfo for this
-        /// change type.
+        /// ThreadInfo stays null here. DoAction runs the yarn check only when adding.
         /// </summary>
         public static ATricotChange TCARemoveThread(TCBarFace barface, int barindex, int threadindex)
         {
@@ -336,14 +335,13 @@ namespace TCClr.Action
                 case TricotChangeType.ThreadListSizeChange:
                     TCTricotBar dtbar = manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
 
-                    // This check runs for removals as well as additions.
-                    if (!IsValidYarnIndex(manager.Project, ThreadInfo))
-                    {
-                        ThreadInfo.YarnIndex = 0;
-                    }
-
                     if (IsThreadAdding)
                     {
+                        // Only an added thread carries ThreadInfo to check.
+                        if (!IsValidYarnIndex(manager.Project, ThreadInfo))
+                        {
+                            ThreadInfo.YarnIndex = 0;
+                        }
                         dtbar.AddThreadInfo(ThreadIndex, ThreadInfo);
 
                     }

@@ -31,9 +31,12 @@ namespace TCClr.Data
             Lists.chainlinks[index] = null;
         }
 
+        /// <summary>
+        /// A wrapper of the chainlink at index, or null where that chainlink was removed.
+        /// </summary>
         public TCChainlink GetChainlink(int index)
         {
-            return new TCChainlink(mProject, index);
+            return (Lists.chainlinks[index] == null) ? null : new TCChainlink(mProject, index);
         }
     }
 

@@ -154,8 +154,24 @@ namespace TCClr.Data
         }
 
 
+        /// <summary>
+        /// Replaces the chainlink's lapping with notation such as "1-0/1-2//": courses split by
+        /// '/', each two needle positions joined by '-', empty parts skipped. A course that is not
+        /// two integers throws FormatException and leaves the chainlink as it was.
+        /// </summary>
         public static void SetLappingFromString(TCChainlink chain, string strCourse)
         {
+            System.Collections.Generic.List<TCCore.Course> courses = new System.Collections.Generic.List<TCCore.Course>();
+            foreach (string course in strCourse.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] needles = course.Split('-');
+                if (needles.Length != 2)
+                {
+                    throw new FormatException("A course needs two needle positions: " + course);
+                }
+                courses.Add(new TCCore.Course { first = int.Parse(needles[0]), second = int.Parse(needles[1]) });
+            }
+            chain.SetLapping(courses);
         }
     }
 }

@@ -20,6 +20,21 @@ namespace TCClr.Data
         }
 
         /// <summary>
+        /// Builds the simulate context and the simulator for the project in the core, releasing
+        /// those of an earlier call, and runs the simulation.
+        /// </summary>
+        public unsafe void Simulate(TCProject project)
+        {
+            if (m_pSimulationCore != null)
+                NativeMethods.DestroySimulator(m_pSimulationCore);
+            if (m_SimulatorContext != null)
+                TCCore.Simulate.TricotSimulateContext.ReleaseContext(m_SimulatorContext);
+            m_SimulatorContext = NativeMethods.ConstructSimulateContext(project.GetProjectPtr());
+            m_pSimulationCore = NativeMethods.ConstructSimulator(m_SimulatorContext);
+            NativeMethods.SimulateProject(m_pSimulationCore, project.GetProjectPtr());
+        }
+
+        /// <summary>
         /// Returns a managed copy of the pixel buffer for the given face. Its length is
         /// GetBufferSize for that face.
         /// </summary>
