@@ -29,7 +29,7 @@ internal partial class Module1
 	internal static uint tz;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
+	internal static uint __scrt_native_dllmain_reason;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
 	internal static __scrt_native_startup_state __scrt_current_native_startup_state;
