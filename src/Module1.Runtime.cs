@@ -1,3 +1,6 @@
+// The native C runtime sets te and the dllmain reason.
+#pragma warning disable CS0649
+
 /// <summary>
 /// The rest of the module class: the C runtime's native functions and fields that the startup and
 /// string glue names, and the string reader that the data wrappers call.

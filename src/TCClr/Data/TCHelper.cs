@@ -8,6 +8,7 @@ namespace TCClr.Data
     using static TCClr.Data.TCMachineInfo;
     using static TCClr.Data.TCCapacityInfo;
 
+    using System.Collections.Generic;
     using System.Runtime.InteropServices;
     using System.Text.RegularExpressions;
 
@@ -161,7 +162,7 @@ namespace TCClr.Data
         /// </summary>
         public static void SetLappingFromString(TCChainlink chain, string strCourse)
         {
-            System.Collections.Generic.List<TCCore.Course> courses = new System.Collections.Generic.List<TCCore.Course>();
+            List<TCCore.Course> courses = new List<TCCore.Course>();
             foreach (string course in strCourse.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] needles = course.Split('-');
