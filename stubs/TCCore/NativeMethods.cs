@@ -30,6 +30,11 @@ internal static unsafe partial class NativeMethods
         return (ProjectLists)GCHandle.FromIntPtr(project->lists).Target;
     }
 
+    internal static System.Collections.Generic.List<BarData> GetGuideBars(Project* project, TCClr.Data.TCBarFace face)
+    {
+        return GetLists(project).bars[(int)ToCoreBarFace(face)];
+    }
+
     internal static TCCore.Environment* GetEnvironment(Project* project) { return &project->environment; }
     internal static SimulationEnvironment* GetSimulationEnvironment(Project* project) { return &project->simulation; }
     internal static TricotCommonData* GetTricotCommonData(Project* project) { return &project->tricot; }

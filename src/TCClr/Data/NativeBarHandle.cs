@@ -12,7 +12,7 @@ namespace TCClr.Data
 
         internal unsafe NativeBarHandle(TCProject project, TCBarFace face, int index)
         {
-            mBar = NativeMethods.GetLists(project.GetProjectPtr()).bars[(int)NativeMethods.ToCoreBarFace(face)][index];
+            mBar = NativeMethods.GetGuideBars(project.GetProjectPtr(), face)[index];
         }
 
         internal TCCore.BarData Bar => mBar;

@@ -36,7 +36,7 @@ namespace TCClr.Data
 
         private unsafe List<TCCore.BarData> GetCoreBars(TCBarFace face)
         {
-            return NativeMethods.GetLists(mProject.GetProjectPtr()).bars[(int)NativeMethods.ToCoreBarFace(face)];
+            return NativeMethods.GetGuideBars(mProject.GetProjectPtr(), face);
         }
 
         public int GetBarCount(TCBarFace face)
@@ -113,10 +113,10 @@ namespace TCClr.Data
         /// Sets each tricot bar's capacity ratio to its share of the consumption of all tricot
         /// bars, or 0 where they consume nothing.
         /// </summary>
-        public void SetEveryBarsCapacity()
+        public unsafe void SetEveryBarsCapacity()
         {
-            List<TCCore.BarData> tricots = new[] { TCBarFace.Front, TCBarFace.Pile, TCBarFace.Back }
-                .SelectMany(face => GetCoreBars(face)).Where(b => b.type == TCCore.BarType.Tricot).ToList();
+            List<TCCore.BarData> tricots = NativeMethods.GetLists(mProject.GetProjectPtr()).bars
+                .SelectMany(bars => bars).Where(b => b.type == TCCore.BarType.Tricot).ToList();
             float sum = tricots.Sum(b => b.capacity.consumption);
             foreach (TCCore.BarData bar in tricots)
                 bar.capacity.ratio = (sum == 0) ? 0 : bar.capacity.consumption / sum;
