@@ -2293,16 +2293,15 @@ internal partial class Module1
 					}
 					catch (System.OutOfMemoryException)
 					{
-						// If the large growth fails, this retries with room for just 8 more bytes.
-						// The count is still raised by 4 slots, so it runs ahead of the bytes
-						// actually allocated.
+						// If the large growth fails, this retries with room for just 8 more bytes,
+						// and the count is raised by the 2 slots they hold.
 						System.IntPtr newSize = new System.IntPtr((int)(*__pexit_list_size * 4 + 8));
 						System.IntPtr grown = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr((void*)begin), newSize);
 						// Shifts end by the distance the block moved, which keeps the used length
 						// intact.
 						end = (delegate*<void>*)((nint)grown.ToPointer() - (nint)begin + (nint)end);
 						begin = (delegate*<void>*)grown.ToPointer();
-						*__pexit_list_size = *__pexit_list_size + 4;
+						*__pexit_list_size = *__pexit_list_size + 2;
 					}
 				}
 				*end = func;

@@ -48,5 +48,16 @@ namespace TCClr.Tests
             Assert.Equal(0, second.Environment.Course);
             second.Dispose();
         }
+
+        [Fact]
+        public unsafe void DisposingTwiceReleasesTheProjectOnce()
+        {
+            using (TCProject project = new TCProject(TCProjectType.Tricot))
+            {
+                project.Production.MachineInfo = new TCMachineInfo { Name = "M1" };
+                project.Dispose();
+                Assert.True(project.GetProjectPtr() == null);
+            }
+        }
     }
 }

@@ -65,6 +65,8 @@ namespace TCClr.Data
                 // The native project releases its contents before its memory is deleted.
                 TCCore.Project.ReleaseProject(instance);
                 TCCore.Project.op_delete((void*)(System.IntPtr)instance, 0x2b0u);
+                // Cleared so a second Dispose releases nothing.
+                mProjectPtr = null;
             }
         }
         /// <summary>

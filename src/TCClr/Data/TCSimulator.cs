@@ -43,9 +43,6 @@ namespace TCClr.Data
             TCCore.BarFace face = NativeMethods.ToCoreBarFace(barface);
             int size = NativeMethods.GetBufferSize(m_pSimulationCore, face);
             byte[] pixels = new byte[size];
-            // The memory allocated here is neither filled nor freed in this method. m_ptr is
-            // overwritten on each call.
-            m_ptr = Marshal.AllocHGlobal(size);
             IntPtr source = new IntPtr(NativeMethods.GetPixelBuffer(m_pSimulationCore, face));
             Marshal.Copy(source, pixels, 0, NativeMethods.GetBufferSize(m_pSimulationCore, face));
             return pixels;
@@ -75,7 +72,6 @@ namespace TCClr.Data
             {
                 int size = NativeMethods.GetBufferSize(m_pSimulationCore, TCCore.BarFace.Front);
                 byte[] pixels = new byte[size];
-                m_ptr = Marshal.AllocHGlobal(size);
                 IntPtr source = new IntPtr(NativeMethods.GetPixelBuffer(m_pSimulationCore, TCCore.BarFace.Front));
                 Marshal.Copy(source, pixels, 0, NativeMethods.GetBufferSize(m_pSimulationCore, TCCore.BarFace.Front));
                 return pixels;
