@@ -79,24 +79,24 @@ namespace TCClr.Data
         /**********************************************/
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public static bool IsValidYarnString(String indextring)
+        public static bool IsValidYarnString(String indexString)
         {
             // An empty string matches this pattern, so it counts as valid.
-            return Regex.IsMatch(indextring, @"^[a-zA-Z]*$");
+            return Regex.IsMatch(indexString, @"^[a-zA-Z]*$");
         }
 
         /// <summary>
         /// Converts a spreadsheet-style column name to a zero-based index, ignoring case. Returns
         /// -1 for non-letters and for the empty string.
         /// </summary>
-        public static int GetIndexOfYarnString(String indextring)
+        public static int GetIndexOfYarnString(String indexString)
         {
             //0은 A, 1은 B...
             //26은 AA, 78은 CA, 702는 AAA
 
-            String str = indextring.ToUpper();
+            String str = indexString.ToUpper();
 
-            if (!Regex.IsMatch(indextring, @"^[a-zA-Z]*$"))
+            if (!Regex.IsMatch(indexString, @"^[a-zA-Z]*$"))
             {
                 //invalid string
                 return -1;

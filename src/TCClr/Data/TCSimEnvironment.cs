@@ -63,14 +63,14 @@ namespace TCClr.Data
             }
         }
 
-        public void SetZoom(float fZooom)
+        public void SetZoom(float fZoom)
         {
             unsafe
             {
                 TCSim* sim = NativeMethods.GetSimulationEnvironment(m_pProject.GetProjectPtr());
                 // The value is written straight into the native struct without range checks;
                 // whatever is passed is stored.
-                sim->zoom = fZooom;
+                sim->zoom = fZoom;
             }
         }
 
@@ -92,12 +92,12 @@ namespace TCClr.Data
             }
         }
 
-        public void SetFuzz(int fFuzz)
+        public void SetFuzz(int nFuzz)
         {
             unsafe
             {
                 TCSim* sim = NativeMethods.GetSimulationEnvironment(m_pProject.GetProjectPtr());
-                sim->fuzz = fFuzz;
+                sim->fuzz = nFuzz;
             }
         }
 
