@@ -2329,9 +2329,8 @@ internal partial class Module1
 	{
 		// Allocates the 32-slot process exit list only when a managed lock object exists. Begin
 		// and end start equal, which means the list is empty.
-		bool expected = true;
 		int result = 0;
-		if (EnsureLockInitialized() == expected)
+		if (EnsureLockInitialized())
 		{
 			System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(32 * checked((int)(uint)sizeof(delegate*<void>)));
 			// Stored encoded because _atexit_helper decodes both pointers before use. A raw
@@ -2350,8 +2349,7 @@ internal partial class Module1
 	{
 		// Unlike _initatexit_m, this returns 1 even when no lock exists, and then leaves the
 		// app-domain list unallocated.
-		bool expected = true;
-		if (EnsureLockInitialized() == expected)
+		if (EnsureLockInitialized())
 		{
 			// 32 slots of one function pointer each. The checked cast throws on overflow instead
 			// of allocating a short block.

@@ -81,10 +81,7 @@ namespace TCClr.Action
             {
                 case GuideChangeType.CountChange:
                     {
-                        bool isAdd = IsAdd;
-                        bool isRemove = IsRemove;
-
-                        if (isAdd && isRemove)
+                        if (IsAdd && IsRemove)
                         {
                             // A negative target count is ignored.
                             if (Count >= 0)
@@ -114,11 +111,11 @@ namespace TCClr.Action
                                 }
                             }
                         }
-                        else if (isAdd && !isRemove)
+                        else if (IsAdd && !IsRemove)
                         {
                             AddBar(project, Face, Index, BType);
                         }
-                        else if (!isAdd && isRemove)
+                        else if (!IsAdd && IsRemove)
                         {
                             RemoveBar(project, Face, Index);
                         }

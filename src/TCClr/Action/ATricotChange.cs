@@ -296,22 +296,19 @@ namespace TCClr.Action
                         {
                             if (i >= 0 && i < didbar.ThreadInfoCounts)
                             {
-                                // thread and newinfo both come from the same dictionary entry.
-                                // Resetting YarnIndex therefore writes to the caller's dictionary
-                                // value when TCTricotThread is a reference type.
+                                // Resetting YarnIndex writes to the caller's dictionary value, as
+                                // TCTricotThread is a reference type.
                                 TCTricotThread thread = ThreadInfos[i];
-                                TCTricotThread newinfo = ThreadInfos[i];
                                 // A yarn index outside 0..YarnCount-1 falls back to yarn 0 before
                                 // it is stored on the bar.
-                                if (!IsValidYarnIndex(manager.Project, newinfo))
+                                if (!IsValidYarnIndex(manager.Project, thread))
                                 {
                                     thread.YarnIndex = 0;
                                 }
 
                                 // The old value is captured before SetThreadInfo so undo can put
                                 // it back.
-                                TCTricotThread info = didbar.GetThreadInfo(i);
-                                prevInfos.Add(i, info);
+                                prevInfos.Add(i, didbar.GetThreadInfo(i));
                                 didbar.SetThreadInfo(i, thread);
                             }
                         }
@@ -324,8 +321,7 @@ namespace TCClr.Action
                             ThreadInfo.YarnIndex = 0;
                         }
 
-                        TCTricotThread info = didbar.GetThreadInfo(ThreadIndex);
-                        prevInfo = info;
+                        prevInfo = didbar.GetThreadInfo(ThreadIndex);
 
                         didbar.SetThreadInfo(ThreadIndex, ThreadInfo);
                     }
@@ -347,8 +343,7 @@ namespace TCClr.Action
                     }
                     else if (IsThreadRemoving)
                     {
-                        TCTricotThread info = dtbar.GetThreadInfo(ThreadIndex);
-                        prevInfo = info;
+                        prevInfo = dtbar.GetThreadInfo(ThreadIndex);
                         dtbar.RemoveThreadInfo(ThreadIndex);
                     }
                     break;
@@ -437,8 +432,7 @@ namespace TCClr.Action
                         {
                             if (i >= 0 && i < didbar.ThreadInfoCounts)
                             {
-                                TCTricotThread info = prevInfos[i];
-                                didbar.SetThreadInfo(i, info);
+                                didbar.SetThreadInfo(i, prevInfos[i]);
                             }
                         }
                     }

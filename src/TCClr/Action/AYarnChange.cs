@@ -188,7 +188,7 @@ namespace TCClr.Action
                         // the new YarnCount.
                         if (NeedValidate)
                         {
-                            VaildateGuidebarYarnIndex(manager.Project);
+                            ValidateGuidebarYarnIndex(manager.Project);
                             
                         }
                     }
@@ -209,13 +209,11 @@ namespace TCClr.Action
                     yarns.GetYarn(Index).Code = StringValue;
                     break;
                 case YarnChangeType.InfoChange:
-                    TCYarnInfo info  = yarns.GetYarn(Index).YarnInfo;
-                    prevInfo = info;
+                    prevInfo = yarns.GetYarn(Index).YarnInfo;
                     yarns.GetYarn(Index).YarnInfo = Info;
                     break;
                 case YarnChangeType.ColorChange:
-                    TCYarnColor color  = yarns.GetYarn(Index).YarnColor;
-                    prevColor = color;
+                    prevColor = yarns.GetYarn(Index).YarnColor;
                     yarns.GetYarn(Index).YarnColor = Color;
                     break;
                 case YarnChangeType.DateChange:
@@ -292,7 +290,7 @@ namespace TCClr.Action
         /// YarnCount is sent back to 0. For example, after a removal leaves 2 yarns, index 2
         /// becomes 0. Negative indices are not checked here.
         /// </summary>
-        void VaildateGuidebarYarnIndex(TCProject project)
+        void ValidateGuidebarYarnIndex(TCProject project)
         {
             TCGuideBars bars = project.GuideBars;
             for (int t = 0; t < bars.GetBarCount(TCBarFace.Front); t++)

@@ -17,7 +17,7 @@ namespace TCClr.Data
             TCCore.ProjectType projectType;
             // Raw native block of 0x2b0 bytes. Every release path must pass the same size to
             // op_delete.
-            TCCore.Project* mPtr = (TCCore.Project*)(System.IntPtr)TCCore.Project.op_new(0x2b0u);
+            TCCore.Project* mPtr = (TCCore.Project*)TCCore.Project.op_new(0x2b0u);
             bool constructed = false;
             try
             {
@@ -54,7 +54,7 @@ namespace TCClr.Data
                 constructed = true;
             } finally {
                 if (!constructed)
-                    TCCore.Project.op_delete((void*)(System.IntPtr)mPtr, 0x2b0u);
+                    TCCore.Project.op_delete(mPtr, 0x2b0u);
             }
         }
         unsafe void ProjectDestructor()
@@ -64,7 +64,7 @@ namespace TCClr.Data
             {
                 // The native project releases its contents before its memory is deleted.
                 TCCore.Project.ReleaseProject(instance);
-                TCCore.Project.op_delete((void*)(System.IntPtr)instance, 0x2b0u);
+                TCCore.Project.op_delete(instance, 0x2b0u);
                 // Cleared so a second Dispose releases nothing.
                 mProjectPtr = null;
             }

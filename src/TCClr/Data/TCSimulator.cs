@@ -44,7 +44,7 @@ namespace TCClr.Data
             int size = NativeMethods.GetBufferSize(m_pSimulationCore, face);
             byte[] pixels = new byte[size];
             IntPtr source = new IntPtr(NativeMethods.GetPixelBuffer(m_pSimulationCore, face));
-            Marshal.Copy(source, pixels, 0, NativeMethods.GetBufferSize(m_pSimulationCore, face));
+            Marshal.Copy(source, pixels, 0, size);
             return pixels;
         }
 
@@ -73,7 +73,7 @@ namespace TCClr.Data
                 int size = NativeMethods.GetBufferSize(m_pSimulationCore, TCCore.BarFace.Front);
                 byte[] pixels = new byte[size];
                 IntPtr source = new IntPtr(NativeMethods.GetPixelBuffer(m_pSimulationCore, TCCore.BarFace.Front));
-                Marshal.Copy(source, pixels, 0, NativeMethods.GetBufferSize(m_pSimulationCore, TCCore.BarFace.Front));
+                Marshal.Copy(source, pixels, 0, size);
                 return pixels;
             }
         }
@@ -90,7 +90,7 @@ namespace TCClr.Data
                 byte[] pixels = new byte[size];
                 m_ptr = Marshal.AllocHGlobal(size);
                 IntPtr source = new IntPtr(NativeMethods.GetPixelBuffer(m_pSimulationCore, TCCore.BarFace.Front));
-                Marshal.Copy(source, pixels, 0, NativeMethods.GetBufferSize(m_pSimulationCore, TCCore.BarFace.Front));
+                Marshal.Copy(source, pixels, 0, size);
                 Marshal.Copy(pixels, 0, m_ptr, size);
                 return m_ptr;
             }
