@@ -1,4 +1,4 @@
-// The native C runtime sets te and the dllmain reason.
+// The native C runtime sets NativeReady and the dllmain reason.
 #pragma warning disable CS0649
 
 /// <summary>
@@ -14,22 +14,22 @@ internal partial class Module1
 	internal static bool tn;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static bool te;
+	internal static bool NativeReady;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static bool tk;
+	internal static bool NeedsCExit;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static int th;
+	internal static int DomainCount;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static unsafe delegate*<void>* ty;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static unsafe delegate*<void>* uc;
+	internal static unsafe delegate*<void>* __onexitend_m;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static uint tz;
+	internal static uint __exit_list_size_m;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
 	internal static uint __scrt_native_dllmain_reason;
@@ -56,27 +56,27 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern void acb();
+	internal static extern void InitializeDefaultDomain();
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void acp(d.LanguageSupport* languageSupport);
+	internal static extern unsafe void InitializeModule(CrtImplementationDetails.LanguageSupport* languageSupport);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern void acs();
+	internal static extern void CleanupAfterLastDomain();
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern void adg(object value);
+	internal static extern void StoreLockObject(object value);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern object adh();
+	internal static extern object GetLockObject();
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern void adi();
+	internal static extern void ReleaseLockObject();
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -88,15 +88,15 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bz* wn(std.bz* text, uint offset, uint count, std.bz* right, uint rightOffset, uint rightCount);
+	internal static extern unsafe std.bz* ReplaceWideRange(std.bz* text, uint offset, uint count, std.bz* right, uint rightOffset, uint rightCount);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void xf(std.bz* text, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool built, uint length);
+	internal static extern unsafe void TidyWideString(std.bz* text, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool built, uint length);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.bz* xj(std.bz* text, char* chars, uint length);
+	internal static extern unsafe std.bz* AssignWideChars(std.bz* text, char* chars, uint length);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
 	[System.Security.SuppressUnmanagedCodeSecurity]

@@ -41,7 +41,7 @@ namespace msclr.interop.details
 	internal struct ib { }
 }
 
-namespace d
+namespace CrtImplementationDetails
 {
 	internal struct LanguageSupport { }
 

@@ -1,25 +1,25 @@
 internal partial class Module1
 {
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static d.Progress StartupProgressA;
+	internal static CrtImplementationDetails.Progress StartupProgressA;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
 	internal static int ShutdownStarted;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static d.Progress StartupProgressB;
+	internal static CrtImplementationDetails.Progress StartupProgressB;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
 	internal static int ExitCallbackRegistered;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static d.Progress StartupProgressC;
+	internal static CrtImplementationDetails.Progress StartupProgressC;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
 	internal static bool NativeStartupDone;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static d.Progress StartupProgressD;
+	internal static CrtImplementationDetails.Progress StartupProgressD;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
 	internal static unsafe delegate*<void>* __onexitend_app_domain;
@@ -1039,17 +1039,18 @@ internal partial class Module1
 
 	internal static unsafe std.bz* ReplaceWideString(std.bz* text, uint _Off, uint _N0, std.bz* _Right)
 	{
-		return wn(text, _Off, _N0, _Right, 0u, uint.MaxValue);
+		return ReplaceWideRange(text, _Off, _N0, _Right, 0u, uint.MaxValue);
 	}
 
 	/// <summary>
-	/// Self-assignment is skipped, because xf would first empty the string and then move nothing.
+	/// Self-assignment is skipped, because TidyWideString would first empty the string and then
+	/// move nothing.
 	/// </summary>
 	internal static unsafe std.bz* MoveAssignWideString(std.bz* text, std.bz* _Right)
 	{
 		if ((nint)text != (nint)_Right)
 		{
-			xf(text, true, 0u);
+			TidyWideString(text, true, 0u);
 			MoveWideString(text, _Right);
 		}
 		return text;
@@ -1191,7 +1192,7 @@ internal partial class Module1
 			while (*(short*)end != 0);
 			length = (uint)(int)((long)((nint)end - (nint)_Ptr) >> 1);
 		}
-		return xj(text, _Ptr, length);
+		return AssignWideChars(text, _Ptr, length);
 	}
 
 	/// <summary>
@@ -1220,7 +1221,7 @@ internal partial class Module1
 		*(int*)((nint)text + 20) = *(int*)((nint)_Right + 20);
 		// Resets the source to an empty string after the move, so destroying it later does not
 		// free the moved buffer.
-		xf(_Right, false, 0u);
+		TidyWideString(_Right, false, 0u);
 	}
 
 	internal static unsafe std.ee* GetWideAllocatorFromValue(std.dg* value)
@@ -1813,22 +1814,22 @@ internal partial class Module1
 
 	internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException)
 	{
-		throw new d.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage)
 	{
-		throw new d.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage, System.Exception innerException)
 	{
-		throw new d.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
 	internal static void RegisterModuleUninitializer(System.EventHandler handler)
 	{
-		d.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[System.Security.SecuritySafeCritical]
@@ -1877,7 +1878,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static bool IsNativeReady()
 	{
-		return te;
+		return NativeReady;
 	}
 
 	internal static void ResetExitCallbackFlag()
@@ -1897,34 +1898,34 @@ internal partial class Module1
 
 	internal static void ResetStartupProgressD()
 	{
-		StartupProgressD = d.Progress.NotStarted;
+		StartupProgressD = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetStartupProgressC()
 	{
-		StartupProgressC = d.Progress.NotStarted;
+		StartupProgressC = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetStartupProgressA()
 	{
-		StartupProgressA = d.Progress.NotStarted;
+		StartupProgressA = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetStartupProgressB()
 	{
-		StartupProgressB = d.Progress.NotStarted;
+		StartupProgressB = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	[System.Security.SecuritySafeCritical]
-	internal static unsafe void InitializeDefaultAppDomain(d.LanguageSupport* languageSupport)
+	internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		WriteGcHandleMessage((lh*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		acb();
+		InitializeDefaultDomain();
 	}
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe void InitializeUninitializer(d.LanguageSupport* languageSupport)
+	internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		WriteGcHandleMessage((lh*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(OnAppDomainUnload);
@@ -1937,8 +1938,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// This order matters. The exit callback runs first, and _cexit is called only if tk is set;
-	/// after that the native startup state is reset to uninitialized so a later check sees no
+	/// This order matters. The exit callback runs first, and _cexit is called only if NeedsCExit is
+	/// set; after that the native startup state is reset to uninitialized so a later check sees no
 	/// native runtime.
 	/// </summary>
 	[System.Security.SecurityCritical]
@@ -1946,11 +1947,11 @@ internal partial class Module1
 	{
 		_exit_callback();
 		tg = false;
-		if (tk)
+		if (NeedsCExit)
 		{
 			_cexit();
 			__scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-			tk = false;
+			NeedsCExit = false;
 		}
 		tn = false;
 		return 0;
@@ -1967,13 +1968,14 @@ internal partial class Module1
 	{
 		if (ExitCallbackRegistered != 0 && System.Threading.Interlocked.Exchange(ref ShutdownStarted, 1) == 0)
 		{
-			// The shared counter th is decremented before the callbacks run. Only the caller that
-			// brings it to zero runs acs, so the step after the last domain happens once.
-			bool isLast = System.Threading.Interlocked.Decrement(ref th) == 0;
+			// The shared counter DomainCount is decremented before the callbacks run. Only the caller
+			// that brings it to zero runs CleanupAfterLastDomain, so the step after the last domain
+			// happens once.
+			bool isLast = System.Threading.Interlocked.Decrement(ref DomainCount) == 0;
 			RunAppExitCallback();
 			if (isLast)
 			{
-				acs();
+				CleanupAfterLastDomain();
 			}
 		}
 	}
@@ -1985,15 +1987,15 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
 	[System.Security.SecurityCritical]
-	internal static unsafe void ReleaseOnFailure(d.LanguageSupport* languageSupport, System.Exception innerException)
+	internal static unsafe void ReleaseOnFailure(CrtImplementationDetails.LanguageSupport* languageSupport, System.Exception innerException)
 	{
 		try
 		{
-			bool isLast = System.Threading.Interlocked.Decrement(ref th) == 0;
+			bool isLast = System.Threading.Interlocked.Decrement(ref DomainCount) == 0;
 			RunAppExitCallback();
 			if (isLast)
 			{
-				acs();
+				CleanupAfterLastDomain();
 			}
 		}
 		catch (System.Exception nestedException)
@@ -2007,14 +2009,14 @@ internal partial class Module1
 	}
 
 	[System.Security.SecurityCritical]
-	internal static unsafe d.LanguageSupport* AcquireLanguageSupport(d.LanguageSupport* languageSupport)
+	internal static unsafe CrtImplementationDetails.LanguageSupport* AcquireLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		AllocGcHandle((lh*)languageSupport);
 		return languageSupport;
 	}
 
 	[System.Security.SecurityCritical]
-	internal static unsafe void ReleaseLanguageSupport(d.LanguageSupport* languageSupport)
+	internal static unsafe void ReleaseLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		FreeGcHandle((lh*)languageSupport);
 	}
@@ -2026,7 +2028,7 @@ internal partial class Module1
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-	internal static unsafe void InitializeLanguageSupport(d.LanguageSupport* languageSupport)
+	internal static unsafe void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport)
 	{
 		bool counted = false;
 		System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
@@ -2041,15 +2043,15 @@ internal partial class Module1
 			}
 			finally
 			{
-				System.Threading.Interlocked.Increment(ref th);
+				System.Threading.Interlocked.Increment(ref DomainCount);
 				counted = true;
 			}
-			acp(languageSupport);
+			InitializeModule(languageSupport);
 		}
 		catch (System.Exception innerException)
 		{
 			// Undoes the reference count taken above before rethrowing. Skipping this would leave
-			// th too high, and acs would never run at unload.
+			// DomainCount too high, and CleanupAfterLastDomain would never run at unload.
 			if (counted)
 			{
 				ReleaseOnFailure(languageSupport, innerException);
@@ -2136,10 +2138,10 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static unsafe void SetAppDomainValue(object value)
 	{
-		// Clears the slot before adg stores the new value, so a failure inside adg leaves no stale
-		// handle behind.
+		// Clears the slot before StoreLockObject stores the new value, so a failure inside
+		// StoreLockObject leaves no stale handle behind.
 		GcHandleSlot = null;
-		adg(value);
+		StoreLockObject(value);
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
@@ -2147,7 +2149,7 @@ internal partial class Module1
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static bool HasManagedLock()
 	{
-		if (adh() == null)
+		if (GetLockObject() == null)
 		{
 			return false;
 		}
@@ -2174,12 +2176,12 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static void DecrementLockDepth()
 	{
-		// At depth 0, adi is called. Calls must pair with IncrementLockDepth, or the depth goes
-		// negative and adi is never reached.
+		// At depth 0, ReleaseLockObject is called. Calls must pair with IncrementLockDepth, or the
+		// depth goes negative and ReleaseLockObject is never reached.
 		LockDepth--;
 		if (LockDepth == 0)
 		{
-			adi();
+			ReleaseLockObject();
 		}
 	}
 
@@ -2187,16 +2189,16 @@ internal partial class Module1
 	[System.Security.SecurityCritical]
 	internal static void EnterManagedLock()
 	{
-		// Throws if adh() returns null. Callers go through TryEnterManagedLock, which checks
+		// Throws if GetLockObject() returns null. Callers go through TryEnterManagedLock, which checks
 		// HasManagedLock first.
-		System.Threading.Monitor.Enter(adh());
+		System.Threading.Monitor.Enter(GetLockObject());
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Security.SecurityCritical]
 	internal static void ExitManagedLock()
 	{
-		System.Threading.Monitor.Exit(adh());
+		System.Threading.Monitor.Exit(GetLockObject());
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
@@ -2335,9 +2337,9 @@ internal partial class Module1
 			System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(32 * checked((int)(uint)sizeof(delegate*<void>)));
 			// Stored encoded because _atexit_helper decodes both pointers before use. A raw
 			// pointer here would be misread there.
-			ty = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			uc = ty;
-			tz = 32u;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32u;
 			result = 1;
 		}
 		return result;
@@ -2364,7 +2366,7 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	internal static System.ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(d.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	/// <summary>
