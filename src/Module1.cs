@@ -600,7 +600,7 @@ internal partial class Module1
 	/// <summary>
 	/// Refills the list with exactly size zeros. A zero or negative size leaves the list empty.
 	/// </summary>
-	internal static void MakeListGvienSize(System.Collections.Generic.List<int> list, int size)
+	internal static void MakeListGivenSize(System.Collections.Generic.List<int> list, int size)
 	{
 		list.Clear();
 		if (0 < size)

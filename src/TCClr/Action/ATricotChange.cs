@@ -279,13 +279,13 @@ namespace TCClr.Action
                     break;
 
                 case TricotChangeType.DescriptionChange:
-                    TCTricotBar dchbar = manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
-                    prevString = dchbar.Description;
+                    TCTricotBar descriptionBar = manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
+                    prevString = descriptionBar.Description;
 
-                    dchbar.Description = Description;
+                    descriptionBar.Description = Description;
                     break;
                 case TricotChangeType.ThreadDataChange:
-                    TCTricotBar didbar = manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
+                    TCTricotBar threadDataBar = manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
 
                     // Keys outside 0..ThreadInfoCounts-1 are skipped and never enter prevInfos, so
                     // undo touches only the indices that were applied.
@@ -294,7 +294,7 @@ namespace TCClr.Action
                         prevInfos = new Dictionary<int, TCTricotThread>();
                         foreach (int i in ThreadInfos.Keys)
                         {
-                            if (i >= 0 && i < didbar.ThreadInfoCounts)
+                            if (i >= 0 && i < threadDataBar.ThreadInfoCounts)
                             {
                                 // Resetting YarnIndex writes to the caller's dictionary value, as
                                 // TCTricotThread is a reference type.
@@ -308,8 +308,8 @@ namespace TCClr.Action
 
                                 // The old value is captured before SetThreadInfo so undo can put
                                 // it back.
-                                prevInfos.Add(i, didbar.GetThreadInfo(i));
-                                didbar.SetThreadInfo(i, thread);
+                                prevInfos.Add(i, threadDataBar.GetThreadInfo(i));
+                                threadDataBar.SetThreadInfo(i, thread);
                             }
                         }
 
@@ -321,15 +321,15 @@ namespace TCClr.Action
                             ThreadInfo.YarnIndex = 0;
                         }
 
-                        prevInfo = didbar.GetThreadInfo(ThreadIndex);
+                        prevInfo = threadDataBar.GetThreadInfo(ThreadIndex);
 
-                        didbar.SetThreadInfo(ThreadIndex, ThreadInfo);
+                        threadDataBar.SetThreadInfo(ThreadIndex, ThreadInfo);
                     }
 
                     break;
 
                 case TricotChangeType.ThreadListSizeChange:
-                    TCTricotBar dtbar = manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
+                    TCTricotBar threadListBar = manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
 
                     if (IsThreadAdding)
                     {
@@ -338,31 +338,31 @@ namespace TCClr.Action
                         {
                             ThreadInfo.YarnIndex = 0;
                         }
-                        dtbar.AddThreadInfo(ThreadIndex, ThreadInfo);
+                        threadListBar.AddThreadInfo(ThreadIndex, ThreadInfo);
 
                     }
                     else if (IsThreadRemoving)
                     {
-                        prevInfo = dtbar.GetThreadInfo(ThreadIndex);
-                        dtbar.RemoveThreadInfo(ThreadIndex);
+                        prevInfo = threadListBar.GetThreadInfo(ThreadIndex);
+                        threadListBar.RemoveThreadInfo(ThreadIndex);
                     }
                     break;
 
                 // Capacity has no prev value, so it cannot be undone. CanUndoAction returns false
                 // for it.
                 case TricotChangeType.CapacityChange:
-                    TCTricotBar capacity =
+                    TCTricotBar capacityBar =
                         manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
-                    capacity.CapacityInfo = Capacity;
+                    capacityBar.CapacityInfo = Capacity;
 
                     // Changing one bar's capacity is followed by a recompute across every bar.
                     manager.Project.GuideBars.SetEveryBarsCapacity();
 
                     break;
                 case TricotChangeType.CalcChange:
-                    TCTricotBar calc =
+                    TCTricotBar calcBar =
                         manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
-                    calc.CalcInfo = Calc;
+                    calcBar.CalcInfo = Calc;
                     break;
             }
         }
@@ -423,34 +423,34 @@ namespace TCClr.Action
                     tricot.Description = prevString;
                     break;
                 case TricotChangeType.ThreadDataChange:
-                    TCTricotBar didbar = manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
+                    TCTricotBar threadDataBar = manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
                     if (IsInfoGroups)
                     {
                         // The same range check as DoAction is used. An index that went out of
                         // range since then is left alone.
                         foreach (int i in prevInfos.Keys)
                         {
-                            if (i >= 0 && i < didbar.ThreadInfoCounts)
+                            if (i >= 0 && i < threadDataBar.ThreadInfoCounts)
                             {
-                                didbar.SetThreadInfo(i, prevInfos[i]);
+                                threadDataBar.SetThreadInfo(i, prevInfos[i]);
                             }
                         }
                     }
                     else
                     {
-                        didbar.SetThreadInfo(ThreadIndex, prevInfo);
+                        threadDataBar.SetThreadInfo(ThreadIndex, prevInfo);
                     }
                     break;
                 case TricotChangeType.ThreadListSizeChange:
-                    TCTricotBar dtbar = manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
+                    TCTricotBar threadListBar = manager.Project.GuideBars.GetBarAs<TCTricotBar>(Face, Index);
                     if (IsThreadAdding)
                     {
-                        dtbar.RemoveThreadInfo(ThreadIndex);
+                        threadListBar.RemoveThreadInfo(ThreadIndex);
                     }
                     else if (IsThreadRemoving)
                     {
                         // Reinserts the saved thread at its original index.
-                        dtbar.AddThreadInfo(ThreadIndex, prevInfo);
+                        threadListBar.AddThreadInfo(ThreadIndex, prevInfo);
                     }
                     break;
             }

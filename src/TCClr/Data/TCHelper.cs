@@ -101,14 +101,12 @@ namespace TCClr.Data
                 //invalid string
                 return -1;
             }
-            char[] stringchar = str.ToCharArray();
-
             int index = 0;
             for (int i = 0; i < str.Length; i++)
             {
                 // Bijective base 26 where A=1 through Z=26: "CA" gives 3*26+1 = 79, which becomes
                 // 78 after the final minus one.
-                index = index * 26 + stringchar[i] - 'A' + 1;
+                index = index * 26 + str[i] - 'A' + 1;
             }
 
             return index - 1;
