@@ -1858,7 +1858,7 @@ internal partial class Module1
 	[System.Security.SecuritySafeCritical]
 	internal static unsafe int KeepAliveCookie(void* cookie)
 	{
-		System.GC.KeepAlive((object)int.MaxValue);
+		System.GC.KeepAlive(int.MaxValue);
 		return 0;
 	}
 
